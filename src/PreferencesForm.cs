@@ -1,0 +1,54 @@
+using System.Windows.Forms;
+using System.Xml;
+using System.ComponentModel;
+
+namespace kACARS_Free
+{
+    public sealed partial class PreferencesForm : Form
+    {
+	    private IContainer components;
+		
+	    private TextBox URL_TextBox;
+	    private Label kACARS_URL_Label;
+	    private Label Remark1_Label;
+	    private Label Remark2_Label;
+	    private TextBox New_Version_TextBox;
+	    private Label Remark3_Label;
+	    private TextBox Remark_TextBox;
+	    private CheckBox View_Alert_Box_CheckBox;
+	    private GroupBox FSUIPC_Group;
+	    private Button Save_Button;
+	    private Button Cancel_Button;
+	    private CheckBox Search_Flight_Number_CheckBox;
+	    private Label Search_Flight_Number_Label;
+	    private CheckBox Ignore_Check_CheckBox;
+	    private Label Ignore_Check_Label;
+	    private ComboBox Language_ComboBox;
+	    private Label Language_Label;
+		
+	    private XmlDocument XMLxml=new XmlDocument();
+	    /// <summary>
+	    /// Read once at construction, so this holds the language in effect when the window opened,
+	    /// not any value chosen in it.
+	    /// </summary>
+	    private string Language=kACARS_Free.Properties.Settings.Default.Language;
+
+	    public PreferencesForm()
+	    {
+		    InitializeComponent();
+		    // Captions can only be applied once InitializeComponent has created the controls.
+		    InitializeLanguage();
+	    }
+
+	    protected override void Dispose(bool disposing)
+	    {
+		    // The components null check covers forms where the designer created no components.
+		    // Release them only when disposing is true.
+		    if (disposing && (components != null))
+		    {
+			    components.Dispose();
+		    }
+		    base.Dispose(disposing);
+	    }
+    }
+}
