@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using System.ComponentModel;
@@ -36,8 +38,16 @@ namespace kACARS_Free
 		    // Controls must exist before InitializeLanguage sets their captions.
 		    this.InitializeComponent();
 		    this.InitializeLanguage();
+		    this.Version_Number_Label.Text = Application.ProductVersion;
+		    this.kACARS_Free_Label.Text = this.Program;
 	    }
 		
+	    private void InitializeLanguage()
+	    {
+		    this.XML.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language", this.Language + ".xml"));
+		    Captions.Apply(this, this.XML);
+	    }
+
 	    protected override void Dispose(bool disposing)
 	    {
 		    // Managed components are released only on an explicit Dispose, not from the finalizer

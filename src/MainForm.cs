@@ -8,6 +8,8 @@ using System.Drawing;
 using kACARS_Free.Properties;
 using FSUIPC;
 using System.ComponentModel;
+using System.IO;
+using System.Linq;
 using Timer = System.Timers.Timer;
 
 namespace kACARS_Free
@@ -339,6 +341,7 @@ namespace kACARS_Free
 			    // colours are read below, since both need the controls to exist.
 			    InitializeComponent();
 			    InitializeLanguage();
+			    Version_Label.Text = New_Version.ToString();
 			    // The 10000 ms given to the constructor is replaced straight away by Interval, so
 			    // the timer fires every 1000 ms. It is not started here.
 			    Second_Timer_ver = new Timer(10000d);
@@ -362,6 +365,92 @@ namespace kACARS_Free
 	    /// declared below the constructor.
 	    /// </summary>
 	    private static readonly string Error_Caption = StringResolver.GetString(16389821);
+
+	    private void InitializeLanguage()
+	    {
+		    xmlDoc.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language", Language + ".xml"));
+		    Captions.Apply(this, xmlDoc);
+	    }
+
+	    private void About_ToolStripMenuItem_Click(object sender, EventArgs e)
+	    {
+		    using (AboutForm form = new AboutForm()) form.ShowDialog(this);
+	    }
+
+	    private void Start_Set_ToolStripMenuItem_Click(object sender, EventArgs e)
+	    {
+		    using (PreferencesForm form = new PreferencesForm()) form.ShowDialog(this);
+	    }
+
+	    private void Start_Help_ToolStripMenuItem_Click(object sender, EventArgs e)
+	    {
+		    using (SetupForm form = new SetupForm()) form.ShowDialog(this);
+	    }
+
+	    private void Update_Button_Click(object sender, EventArgs e)
+	    {
+		    using (ProfileForm form = new ProfileForm()) form.ShowDialog(this);
+	    }
+
+	    private void EX_ToolStripMenuItem_Click(object sender, EventArgs e)
+	    {
+		    if (MessageBox.Show(Application_Exit_Ask, Text, MessageBoxButtons.YesNo) == DialogResult.Yes) Close();
+	    }
+
+	    private void ACARS_Button_Click(object sender, EventArgs e)
+	    {
+		    try
+		    {
+			    FSUIPCConnection.Open();
+			    Second_Timer_ver.Start();
+			    Status1_Label.Text = xmlDoc.DocumentElement[Name]["Connected"].InnerText;
+		    }
+		    catch (FSUIPCException ex)
+		    {
+			    MessageBox.Show(ex.Message, Error_Caption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+		    }
+	    }
+
+	    private void Cancel_Button_Click(object sender, EventArgs e)
+	    {
+		    Second_Timer_ver.Stop();
+		    FSUIPCConnection.Close();
+	    }
+
+	    private void Second_Timer_ver_Elapsed(object sender, ElapsedEventArgs e)
+	    {
+		    try
+		    {
+			    FSUIPCConnection.Process();
+		    }
+		    catch (FSUIPCException ex)
+		    {
+			    Second_Timer_ver.Stop();
+			    BeginInvoke(new Action(() => Status1_Label.Text = ex.Message));
+			    return;
+		    }
+		    bool running = new[] { Engine1Combustion_Offset, Engine2Combustion_Offset, Engine3Combustion_Offset,
+			    Engine4Combustion_Offset, Engine5Combustion_Offset, Engine6Combustion_Offset, Engine7Combustion_Offset,
+			    Engine8Combustion_Offset, Engine9Combustion_Offset, Engine10Combustion_Offset, Engine11Combustion_Offset }
+			    .Any(engine => engine.Value != 0);
+		    double totalFuel = TotalFuelQuantity_Offset.Value * FuelWeightPerGallon_Offset.Value;
+		    if (prev_Totalfuel == 0) prev_Totalfuel = totalFuel;
+		    Burned_Fuel = prev_Totalfuel - totalFuel;
+		    Event_Engines_Started |= running;
+		    Flying = Event_Engines_Started && OnTheGround_1_Offset.Value == 0;
+		    Event_Takeoff |= Flying;
+		    Event_Landing |= Event_Takeoff && !Flying;
+		    Event_Parked |= Event_Landing && ParkBrakePosition_Offset.Value != 0 && !running;
+		    string phase = Event_Parked ? "Parked" : Event_Landing ? "Landed" : Event_Takeoff ? "Airborne"
+			    : Event_Engines_Started ? "Engines_Started" : "At_Gate";
+		    BeginInvoke(new Action(() =>
+		    {
+			    Flight_Phase_TextBox.Text = xmlDoc.DocumentElement[Name][phase].InnerText;
+			    CommFuel_TextBox.Text = Burned_Fuel.ToString("0");
+			    LocalTime_TextBox.Text = DateTime.Now.ToLongTimeString();
+			    UtcTime_TextBox.Text = DateTime.UtcNow.ToLongTimeString();
+		    }));
+	    }
 
 	    protected override void Dispose(bool disposing)
 	    {

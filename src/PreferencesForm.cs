@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using System.ComponentModel;
@@ -38,6 +40,32 @@ namespace kACARS_Free
 		    InitializeComponent();
 		    // Captions can only be applied once InitializeComponent has created the controls.
 		    InitializeLanguage();
+		    URL_TextBox.Text = Properties.Settings.Default.URL;
+		    View_Alert_Box_CheckBox.Checked = Properties.Settings.Default.View_Error;
+		    Search_Flight_Number_CheckBox.Checked = Properties.Settings.Default.Search_Flight_Number;
+		    Ignore_Check_CheckBox.Checked = Properties.Settings.Default.Ignore_Check;
+		    foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language"), "*.xml"))
+		    {
+			    Language_ComboBox.Items.Add(Path.GetFileNameWithoutExtension(file));
+		    }
+		    Language_ComboBox.SelectedItem = Language;
+		    New_Version_TextBox.Text = Application.ProductVersion;
+	    }
+
+	    private void InitializeLanguage()
+	    {
+		    XMLxml.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language", Language + ".xml"));
+		    Captions.Apply(this, XMLxml);
+	    }
+
+	    private void Save_Button_Click(object sender, EventArgs e)
+	    {
+		    Properties.Settings.Default.URL = URL_TextBox.Text;
+		    Properties.Settings.Default.View_Error = View_Alert_Box_CheckBox.Checked;
+		    Properties.Settings.Default.Search_Flight_Number = Search_Flight_Number_CheckBox.Checked;
+		    Properties.Settings.Default.Ignore_Check = Ignore_Check_CheckBox.Checked;
+		    Properties.Settings.Default.Language = (string)Language_ComboBox.SelectedItem;
+		    Properties.Settings.Default.Save();
 	    }
 
 	    protected override void Dispose(bool disposing)

@@ -1,4 +1,6 @@
+using System;
 using System.ComponentModel;
+using System.IO;
 using System.Xml;
 using System.Windows.Forms;
 using kACARS_Free.Properties;
@@ -32,6 +34,24 @@ namespace kACARS_Free
 		    // Profiles load after the captions are set, so the combo box already exists when it is
 		    // filled.
 		    LoadProfiles();
+		    Client_Version_TextBox.Text = Application.ProductVersion;
+	    }
+
+	    private void InitializeLanguage()
+	    {
+		    XML.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language", Language + ".xml"));
+		    Captions.Apply(this, XML);
+	    }
+
+	    private void LoadProfiles()
+	    {
+		    XmlDocument profiles = new XmlDocument();
+		    profiles.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Profiles.xml"));
+		    foreach (XmlElement profile in profiles.DocumentElement.ChildNodes)
+		    {
+			    Server_ComboBox.Items.Add(profile.InnerText);
+		    }
+		    Server_ComboBox.SelectedIndex = 0;
 	    }
 
 	    protected override void Dispose(bool disposing)

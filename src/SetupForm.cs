@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Windows.Forms;
 using FSUIPC;
 
@@ -30,6 +32,27 @@ namespace kACARS_Free
 		    // Runs after InitializeComponent because it writes text into controls that must
 		    // already exist.
 		    this.InitializeLanguage();
+	    }
+
+	    private void InitializeLanguage()
+	    {
+		    this.sim_XML.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language", this.Language + ".xml"));
+		    Captions.Apply(this, this.sim_XML);
+	    }
+
+	    private void Test_Button_Click(object sender, EventArgs e)
+	    {
+		    try
+		    {
+			    FSUIPCConnection.Open();
+			    FSUIPCConnection.Process();
+			    FSUIPCConnection.Close();
+			    this.Note1_Label.Text = this.sim_XML.DocumentElement[this.Name]["Connected"].InnerText;
+		    }
+		    catch (FSUIPCException ex)
+		    {
+			    this.Note1_Label.Text = ex.Message;
+		    }
 	    }
 
 	    protected override void Dispose(bool disposing)

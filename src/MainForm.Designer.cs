@@ -1,0 +1,110 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace kACARS_Free
+{
+    partial class MainForm
+    {
+	    private void InitializeComponent()
+	    {
+		    components = new System.ComponentModel.Container();
+		    Second_Timer = new Timer(components);
+		    MilliSecond_Timer = new Timer(components);
+		    notifyIcon1 = new NotifyIcon(components);
+		    Start_Set_ToolStripMenuItem = new ToolStripMenuItem { Name = "Start_Set_ToolStripMenuItem" };
+		    Start_Help_ToolStripMenuItem = new ToolStripMenuItem { Name = "Start_Help_ToolStripMenuItem" };
+		    toolStripSeparator1 = new ToolStripSeparator { Name = "toolStripSeparator1" };
+		    EX_ToolStripMenuItem = new ToolStripMenuItem { Name = "EX_ToolStripMenuItem" };
+		    Start_And_Exit_ToolStripMenuItem = new ToolStripMenuItem { Name = "Start_And_Exit_ToolStripMenuItem" };
+		    Start_And_Exit_ToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { Start_Set_ToolStripMenuItem, Start_Help_ToolStripMenuItem, toolStripSeparator1, EX_ToolStripMenuItem });
+		    About_ToolStripMenuItem = new ToolStripMenuItem { Name = "About_ToolStripMenuItem" };
+		    ToolStripMenu = new MenuStrip { Name = "ToolStripMenu", Parent = this };
+		    ToolStripMenu.Items.AddRange(new ToolStripItem[] { Start_And_Exit_ToolStripMenuItem, About_ToolStripMenuItem });
+		    Status1_Label = new ToolStripStatusLabel { Name = "Status1_Label" };
+		    ToolStrip = new StatusStrip { Name = "ToolStrip", Parent = this };
+		    ToolStrip.Items.Add(Status1_Label);
+		    Tab_Control = new TabControl { Name = "Tab_Control", Parent = this, Bounds = new Rectangle(0, 24, 772, 516) };
+		    Start_TabPage = new TabPage { Name = "Start_TabPage", Parent = Tab_Control };
+		    Pilot_Info_Group = new GroupBox { Name = "Pilot_Info_Group", Parent = Start_TabPage, Bounds = new Rectangle(6, 6, 368, 83) };
+		    Pilot_ID_Label = new Label { Name = "Pilot_ID_Label", Parent = Pilot_Info_Group, Bounds = new Rectangle(10, 20, 110, 20) };
+		    Pilot_ID_TextBox = new TextBox { Name = "Pilot_ID_TextBox", Parent = Pilot_Info_Group, Bounds = new Rectangle(126, 20, 140, 20) };
+		    Log_Button = new Button { Name = "Log_Button", Parent = Pilot_Info_Group, Bounds = new Rectangle(272, 20, 86, 23) };
+		    Password_Label = new Label { Name = "Password_Label", Parent = Pilot_Info_Group, Bounds = new Rectangle(10, 50, 110, 20) };
+		    Pilot_Password_TextBox = new TextBox { Name = "Pilot_Password_TextBox", Parent = Pilot_Info_Group, Bounds = new Rectangle(126, 50, 140, 20) };
+		    Route_Search_Group = new GroupBox { Name = "Route_Search_Group", Parent = Start_TabPage, Bounds = new Rectangle(6, 95, 368, 84) };
+		    Route_Search_CheckBox = new CheckBox { Name = "Route_Search_CheckBox", Parent = Route_Search_Group, Bounds = new Rectangle(10, 20, 110, 20) };
+		    FSUIPC_Flight_No_TextBox = new TextBox { Name = "FSUIPC_Flight_No_TextBox", Parent = Route_Search_Group, Bounds = new Rectangle(126, 20, 140, 20) };
+		    Search_Button = new Button { Name = "Search_Button", Parent = Route_Search_Group, Bounds = new Rectangle(272, 20, 86, 23) };
+		    Flight_Type_Label = new Label { Name = "Flight_Type_Label", Parent = Route_Search_Group, Bounds = new Rectangle(10, 50, 110, 20) };
+		    Flight_Type_ComboBox = new ComboBox { Name = "Flight_Type_ComboBox", Parent = Route_Search_Group, Bounds = new Rectangle(126, 50, 140, 21) };
+		    Dispatch_Group = new GroupBox { Name = "Dispatch_Group", Parent = Start_TabPage, Bounds = new Rectangle(6, 185, 368, 299) };
+		    Pilot_Name_Label = new Label { Name = "Pilot_Name_Label", Parent = Dispatch_Group, Bounds = new Rectangle(10, 20, 110, 20) };
+		    Pilot_Name_TextBox = new TextBox { Name = "Pilot_Name_TextBox", Parent = Dispatch_Group, Bounds = new Rectangle(126, 20, 140, 20) };
+		    Flight_Number_TextBox = new TextBox { Name = "Flight_Number_TextBox", Parent = Dispatch_Group, Bounds = new Rectangle(272, 20, 86, 20) };
+		    Departure_Airport_Label = new Label { Name = "Departure_Airport_Label", Parent = Dispatch_Group, Bounds = new Rectangle(10, 47, 110, 20) };
+		    Departure_Airport_TextBox = new TextBox { Name = "Departure_Airport_TextBox", Parent = Dispatch_Group, Bounds = new Rectangle(126, 47, 140, 20) };
+		    Destination_Label = new Label { Name = "Destination_Label", Parent = Dispatch_Group, Bounds = new Rectangle(10, 74, 110, 20) };
+		    Destination_TextBox = new TextBox { Name = "Destination_TextBox", Parent = Dispatch_Group, Bounds = new Rectangle(126, 74, 140, 20) };
+		    Alternate_Label = new Label { Name = "Alternate_Label", Parent = Dispatch_Group, Bounds = new Rectangle(10, 101, 110, 20) };
+		    Alternate_TextBox = new TextBox { Name = "Alternate_TextBox", Parent = Dispatch_Group, Bounds = new Rectangle(126, 101, 140, 20) };
+		    Aircraft_Label = new Label { Name = "Aircraft_Label", Parent = Dispatch_Group, Bounds = new Rectangle(10, 128, 110, 20) };
+		    Aircraft_TextBox = new TextBox { Name = "Aircraft_TextBox", Parent = Dispatch_Group, Bounds = new Rectangle(126, 128, 140, 20) };
+		    Registration_Label = new Label { Name = "Registration_Label", Parent = Dispatch_Group, Bounds = new Rectangle(10, 155, 110, 20) };
+		    Registration_TextBox = new TextBox { Name = "Registration_TextBox", Parent = Dispatch_Group, Bounds = new Rectangle(126, 155, 140, 20) };
+		    Cruise_Speed_Label = new Label { Name = "Cruise_Speed_Label", Parent = Dispatch_Group, Bounds = new Rectangle(10, 182, 110, 20) };
+		    Cruise_Speed_TextBox = new TextBox { Name = "Cruise_Speed_TextBox", Parent = Dispatch_Group, Bounds = new Rectangle(126, 182, 140, 20) };
+		    Cruise_Speed_TextBox2 = new TextBox { Name = "Cruise_Speed_TextBox2", Parent = Dispatch_Group, Bounds = new Rectangle(272, 182, 86, 20) };
+		    Cruising_Altitude_Label = new Label { Name = "Cruising_Altitude_Label", Parent = Dispatch_Group, Bounds = new Rectangle(10, 209, 110, 20) };
+		    ConfiguredCruiseAltitude_TextBox = new TextBox { Name = "ConfiguredCruiseAltitude_TextBox", Parent = Dispatch_Group, Bounds = new Rectangle(126, 209, 140, 20) };
+		    Filed_Level_Label = new Label { Name = "Filed_Level_Label", Parent = Dispatch_Group, Bounds = new Rectangle(272, 209, 86, 20) };
+		    Route_Button = new Button { Name = "Route_Button", Parent = Dispatch_Group, Bounds = new Rectangle(10, 236, 110, 23) };
+		    Route_TextBox = new TextBox { Name = "Route_TextBox", Parent = Dispatch_Group, Bounds = new Rectangle(126, 236, 232, 20) };
+		    Planned_Route_TextBox = new TextBox { Name = "Planned_Route_TextBox", Parent = Dispatch_Group, Bounds = new Rectangle(10, 266, 348, 20) };
+		    Flight_Info_Group = new GroupBox { Name = "Flight_Info_Group", Parent = Start_TabPage, Bounds = new Rectangle(380, 6, 378, 188) };
+		    Flight_Phase_Label = new Label { Name = "Flight_Phase_Label", Parent = Flight_Info_Group, Bounds = new Rectangle(10, 20, 90, 20) };
+		    Flight_Phase_TextBox = new TextBox { Name = "Flight_Phase_TextBox", Parent = Flight_Info_Group, Bounds = new Rectangle(106, 20, 262, 20) };
+		    LocalTime_Label = new Label { Name = "LocalTime_Label", Parent = Flight_Info_Group, Bounds = new Rectangle(10, 47, 90, 20) };
+		    LocalTime_TextBox = new TextBox { Name = "LocalTime_TextBox", Parent = Flight_Info_Group, Bounds = new Rectangle(106, 47, 80, 20) };
+		    UtcTime_Label = new Label { Name = "UtcTime_Label", Parent = Flight_Info_Group, Bounds = new Rectangle(192, 47, 90, 20) };
+		    UtcTime_TextBox = new TextBox { Name = "UtcTime_TextBox", Parent = Flight_Info_Group, Bounds = new Rectangle(288, 47, 80, 20) };
+		    MachCruiseSpeed_Label = new Label { Name = "MachCruiseSpeed_Label", Parent = Flight_Info_Group, Bounds = new Rectangle(10, 74, 90, 20) };
+		    MachCruiseSpeed_TextBox = new TextBox { Name = "MachCruiseSpeed_TextBox", Parent = Flight_Info_Group, Bounds = new Rectangle(106, 74, 80, 20) };
+		    VoltCruiseSpeed_Label = new Label { Name = "VoltCruiseSpeed_Label", Parent = Flight_Info_Group, Bounds = new Rectangle(192, 74, 90, 20) };
+		    VoltCruiseSpeed_TextBox = new TextBox { Name = "VoltCruiseSpeed_TextBox", Parent = Flight_Info_Group, Bounds = new Rectangle(288, 74, 80, 20) };
+		    CommRA_Label = new Label { Name = "CommRA_Label", Parent = Flight_Info_Group, Bounds = new Rectangle(10, 101, 90, 20) };
+		    CommRA_TextBox1 = new TextBox { Name = "CommRA_TextBox1", Parent = Flight_Info_Group, Bounds = new Rectangle(106, 101, 80, 20) };
+		    CommRda_Label = new Label { Name = "CommRda_Label", Parent = Flight_Info_Group, Bounds = new Rectangle(192, 101, 90, 20) };
+		    CommRda_TextBox = new TextBox { Name = "CommRda_TextBox", Parent = Flight_Info_Group, Bounds = new Rectangle(288, 101, 80, 20) };
+		    CommFuel_Label = new Label { Name = "CommFuel_Label", Parent = Flight_Info_Group, Bounds = new Rectangle(10, 128, 90, 20) };
+		    CommFuel_TextBox = new TextBox { Name = "CommFuel_TextBox", Parent = Flight_Info_Group, Bounds = new Rectangle(106, 128, 80, 20) };
+		    MaxTanks_Label = new Label { Name = "MaxTanks_Label", Parent = Flight_Info_Group, Bounds = new Rectangle(192, 128, 90, 20) };
+		    MaxTanks_TextBox = new TextBox { Name = "MaxTanks_TextBox", Parent = Flight_Info_Group, Bounds = new Rectangle(288, 128, 80, 20) };
+		    SigmetInformation_Label = new Label { Name = "SigmetInformation_Label", Parent = Flight_Info_Group, Bounds = new Rectangle(10, 155, 90, 20) };
+		    SigmetInformation_TextBox = new TextBox { Name = "SigmetInformation_TextBox", Parent = Flight_Info_Group, Bounds = new Rectangle(106, 155, 262, 20) };
+		    Report_Printf_Group = new GroupBox { Name = "Report_Printf_Group", Parent = Start_TabPage, Bounds = new Rectangle(380, 200, 378, 113) };
+		    ACARS_Button = new Button { Name = "ACARS_Button", Parent = Report_Printf_Group, Bounds = new Rectangle(10, 20, 86, 23) };
+		    Cancel_Button = new Button { Name = "Cancel_Button", Parent = Report_Printf_Group, Bounds = new Rectangle(102, 20, 86, 23) };
+		    Progressive_Button = new Button { Name = "Progressive_Button", Parent = Report_Printf_Group, Bounds = new Rectangle(194, 20, 86, 23) };
+		    Comment_Label = new Label { Name = "Comment_Label", Parent = Report_Printf_Group, Bounds = new Rectangle(10, 50, 90, 20) };
+		    Comment_TextBox = new TextBox { Name = "Comment_TextBox", Parent = Report_Printf_Group, Bounds = new Rectangle(106, 50, 262, 20) };
+		    Send_Button = new Button { Name = "Send_Button", Parent = Report_Printf_Group, Bounds = new Rectangle(10, 77, 86, 23) };
+		    Clear_Button = new Button { Name = "Clear_Button", Parent = Report_Printf_Group, Bounds = new Rectangle(102, 77, 86, 23) };
+		    picPicture = new PictureBox { Name = "picPicture", Parent = Start_TabPage, Bounds = new Rectangle(380, 319, 48, 48) };
+		    Version_Label = new Label { Name = "Version_Label", Parent = Start_TabPage, Bounds = new Rectangle(434, 319, 64, 20) };
+		    New_Version_TextBox = new TextBox { Name = "New_Version_TextBox", Parent = Start_TabPage, Bounds = new Rectangle(504, 319, 64, 20) };
+		    Update_Button = new Button { Name = "Update_Button", Parent = Start_TabPage, Bounds = new Rectangle(574, 319, 86, 23) };
+		    Exit_Button = new Button { Name = "Exit_Button", Parent = Start_TabPage, Bounds = new Rectangle(666, 319, 86, 23) };
+		    Start_Set_ToolStripMenuItem.Click += Start_Set_ToolStripMenuItem_Click;
+		    Start_Help_ToolStripMenuItem.Click += Start_Help_ToolStripMenuItem_Click;
+		    EX_ToolStripMenuItem.Click += EX_ToolStripMenuItem_Click;
+		    About_ToolStripMenuItem.Click += About_ToolStripMenuItem_Click;
+		    Update_Button.Click += Update_Button_Click;
+		    Exit_Button.Click += EX_ToolStripMenuItem_Click;
+		    ACARS_Button.Click += ACARS_Button_Click;
+		    Cancel_Button.Click += Cancel_Button_Click;
+		    Name = "MainForm";
+		    ClientSize = new Size(772, 562);
+		    MainMenuStrip = ToolStripMenu;
+	    }
+    }
+}
