@@ -228,7 +228,7 @@ namespace kACARS_Free
 	    private Offset<short> OnTheGround_2_Offset = new Offset<short>(3098);
 	    private Offset<short> ElevatorPosition_Offset = new Offset<short>(1500);
 	    private Offset<byte> Transponder_Offset = new Offset<byte>(877);
-	    private Offset<byte> Transponder_PossitionOffset = new Offset<byte>(876);
+	    private Offset<byte> Transponder_Position_Offset = new Offset<byte>(876);
 	    private Offset<short> SpeedBrakes_Offset = new Offset<short>(2112);
 	    private Offset<byte> BatterySwitch_Offset = new Offset<byte>(571);
 	    private Offset<byte> BatterySwitch_2_Offset = new Offset<byte>(572);

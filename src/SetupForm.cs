@@ -24,7 +24,7 @@ namespace kACARS_Free
 	    private Label Note1_Label;
 	    private TextBox FSUIPC_Flight_No_TextBox;
 	    private CheckBox Return_Enabled_CheckBox;
-	    private ComboBox Return_Times_Comboxox;
+	    private ComboBox Return_Times_ComboBox;
 
 	    public SetupForm()
 	    {
