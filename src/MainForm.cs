@@ -276,7 +276,7 @@ namespace kACARS_Free
 
 	    private string Arrival_Id = string.Empty;
 
-	    private Color PTT_States1;
+	    private Color SigmetInformation_BackColor;
 
 	    private string Application_Exit_Ask = StringResolver.GetString(16388738);
 	    private string X_Plane_FSW = StringResolver.GetString(16388785);
@@ -349,7 +349,7 @@ namespace kACARS_Free
 			    Second_Timer_ver.Interval = 1000d;
 			    // These are the designer colours, saved so highlighted boxes can be reset to them
 			    // later.
-			    PTT_States1 = SigmetInformation_TextBox.BackColor;
+			    SigmetInformation_BackColor = SigmetInformation_TextBox.BackColor;
 			    backupColor = Comment_TextBox.BackColor;
 		    }
 		    catch (Exception ex)
