@@ -14,9 +14,9 @@ namespace kACARS_Free
 		    Start_Set_ToolStripMenuItem = new ToolStripMenuItem { Name = "Start_Set_ToolStripMenuItem" };
 		    Start_Help_ToolStripMenuItem = new ToolStripMenuItem { Name = "Start_Help_ToolStripMenuItem" };
 		    toolStripSeparator1 = new ToolStripSeparator { Name = "toolStripSeparator1" };
-		    EX_ToolStripMenuItem = new ToolStripMenuItem { Name = "EX_ToolStripMenuItem" };
+		    Exit_ToolStripMenuItem = new ToolStripMenuItem { Name = "Exit_ToolStripMenuItem" };
 		    Start_And_Exit_ToolStripMenuItem = new ToolStripMenuItem { Name = "Start_And_Exit_ToolStripMenuItem" };
-		    Start_And_Exit_ToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { Start_Set_ToolStripMenuItem, Start_Help_ToolStripMenuItem, toolStripSeparator1, EX_ToolStripMenuItem });
+		    Start_And_Exit_ToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { Start_Set_ToolStripMenuItem, Start_Help_ToolStripMenuItem, toolStripSeparator1, Exit_ToolStripMenuItem });
 		    About_ToolStripMenuItem = new ToolStripMenuItem { Name = "About_ToolStripMenuItem" };
 		    ToolStripMenu = new MenuStrip { Name = "ToolStripMenu", Parent = this };
 		    ToolStripMenu.Items.AddRange(new ToolStripItem[] { Start_And_Exit_ToolStripMenuItem, About_ToolStripMenuItem });
@@ -96,10 +96,10 @@ namespace kACARS_Free
 		    Exit_Button = new Button { Name = "Exit_Button", Parent = Start_TabPage, Bounds = new Rectangle(666, 319, 86, 23) };
 		    Start_Set_ToolStripMenuItem.Click += Start_Set_ToolStripMenuItem_Click;
 		    Start_Help_ToolStripMenuItem.Click += Start_Help_ToolStripMenuItem_Click;
-		    EX_ToolStripMenuItem.Click += EX_ToolStripMenuItem_Click;
+		    Exit_ToolStripMenuItem.Click += Exit_ToolStripMenuItem_Click;
 		    About_ToolStripMenuItem.Click += About_ToolStripMenuItem_Click;
 		    Update_Button.Click += Update_Button_Click;
-		    Exit_Button.Click += EX_ToolStripMenuItem_Click;
+		    Exit_Button.Click += Exit_ToolStripMenuItem_Click;
 		    ACARS_Button.Click += ACARS_Button_Click;
 		    Cancel_Button.Click += Cancel_Button_Click;
 		    Name = "MainForm";

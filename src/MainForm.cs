@@ -100,7 +100,7 @@ namespace kACARS_Free
 	    private Label SigmetInformation_Label;
 		
 	    private Label Comment_Label;
-        private ToolStripMenuItem EX_ToolStripMenuItem;
+        private ToolStripMenuItem Exit_ToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator1;
         private PictureBox picPicture;
 		
@@ -392,7 +392,7 @@ namespace kACARS_Free
 		    using (ProfileForm form = new ProfileForm()) form.ShowDialog(this);
 	    }
 
-	    private void EX_ToolStripMenuItem_Click(object sender, EventArgs e)
+	    private void Exit_ToolStripMenuItem_Click(object sender, EventArgs e)
 	    {
 		    if (MessageBox.Show(Application_Exit_Ask, Text, MessageBoxButtons.YesNo) == DialogResult.Yes) Close();
 	    }
