@@ -28,7 +28,7 @@ namespace kACARS_Free
 	    private ComboBox Language_ComboBox;
 	    private Label Language_Label;
 		
-	    private XmlDocument XMLxml=new XmlDocument();
+	    private XmlDocument XML=new XmlDocument();
 	    /// <summary>
 	    /// Read once at construction, so this holds the language in effect when the window opened,
 	    /// not any value chosen in it.
@@ -54,8 +54,8 @@ namespace kACARS_Free
 
 	    private void InitializeLanguage()
 	    {
-		    XMLxml.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language", Language + ".xml"));
-		    Captions.Apply(this, XMLxml);
+		    XML.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language", Language + ".xml"));
+		    Captions.Apply(this, XML);
 	    }
 
 	    private void Save_Button_Click(object sender, EventArgs e)
